@@ -1,0 +1,71 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using Microsoft.VisualBasic;
+using System.Drawing.Imaging;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace FastSearch
+{
+    public class GifUtils
+    {
+        /// <summary>
+        /// Shared by every running animation. Setting it false stops all of them.
+        /// </summary>
+        public static bool GIF_RUN = true;
+        public static void ShowGif(Panel panel, Bitmap gif)
+        {
+            ThreadPool.QueueUserWorkItem(new WaitCallback(a =>
+            {
+                panel.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Graphics graphics = panel.CreateGraphics();
+
+                    // 创建一个包含PropertyItem属性的字节数组
+                    int PropertyTagFrameDelay = 0x5100;
+                    PropertyItem item = gif.GetPropertyItem(PropertyTagFrameDelay);
+                    byte[] arr = item.Value;           //包含延迟值的字节数组  
+                    // 帧动画
+                    FrameDimension fd = new FrameDimension(gif.FrameDimensionsList[0]);
+                    int count = gif.GetFrameCount(FrameDimension.Time);
+                    int[] Ts = new int[count + 1];
+                    // 把每一帧的延迟值存储在整数数组中
+                    for (int i = 0; i <= count - 1; i++)
+                    {
+
+                        // Each frame's delay takes 4 bytes, so frame i starts at byte i*4.
+                        Ts[i] = BitConverter.ToInt32(arr, i * 4);
+                    }
+                    // This loop runs on the UI thread, because BeginInvoke marshals it there. Only
+                    // the DoEvents call lets a handler set GIF_RUN to false and end it.
+                    while (GIF_RUN)
+                    {
+                        // Any exception while drawing is swallowed, and the loop starts over from
+                        // frame 0.
+                        try
+                        {
+                            // Sleep time is the stored delay times 5 ms. For example, a value of
+                            // 10 gives 50 ms.
+                            for (int i = 0; i <= gif.GetFrameCount(fd) - 1; i++)
+                            {
+                                // 选择活跃帧
+                                gif.SelectActiveFrame(fd, i);
+                                // 画出图像
+                                graphics.DrawImage(gif, new Point(0, 0));
+                                // 允许系统处理其它事件
+                                Application.DoEvents();
+                                // 延时
+                                Thread.Sleep(Ts[i] * 5);
+                            }
+                        }
+                        catch
+                        {
+
+                        }
+                    }
+                }));
+            }));
+        }
+    }
+}
