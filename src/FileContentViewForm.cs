@@ -122,10 +122,7 @@ namespace FastSearch
                     // currIndex was reset to 0 above, so there is no previous hit. Next becomes
                     // useful only with two or more hits.
                     this.btn_prev.Enabled = false;
-                    if (indexList.Count > 1)
-                    {
-                        this.btn_next.Enabled = true;
-                    }
+                    this.btn_next.Enabled = indexList.Count > 1;
                 }
             }
         }
@@ -142,6 +139,7 @@ namespace FastSearch
                 topIndex = editor.GetFirstCharIndexFromLine(editor.GetLineFromCharIndex(topIndex) + 1);
                 ClearSelectTextBack(topIndex);
                 this.word = key;
+                btn_find.Enabled = false;
                 this.ShowFindWord(word);
             }
         }

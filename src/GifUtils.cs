@@ -31,11 +31,17 @@ namespace FastSearch
                     int count = gif.GetFrameCount(FrameDimension.Time);
                     int[] Ts = new int[count + 1];
                     // 把每一帧的延迟值存储在整数数组中
+                    // GDI+ on Windows gives every frame's delay in one item, 4 bytes each, so frame i
+                    // starts at byte i*4. libgdiplus gives only the selected frame's 4 bytes.
+                    bool perFrame = arr.Length < count * 4;
                     for (int i = 0; i <= count - 1; i++)
                     {
-
-                        // Each frame's delay takes 4 bytes, so frame i starts at byte i*4.
-                        Ts[i] = BitConverter.ToInt32(arr, i * 4);
+                        if (perFrame)
+                        {
+                            gif.SelectActiveFrame(fd, i);
+                            arr = gif.GetPropertyItem(PropertyTagFrameDelay).Value;
+                        }
+                        Ts[i] = BitConverter.ToInt32(arr, perFrame ? 0 : i * 4);
                     }
                     // This loop runs on the UI thread, because BeginInvoke marshals it there. Only
                     // the DoEvents call lets a handler set GIF_RUN to false and end it.
