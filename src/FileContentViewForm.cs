@@ -51,11 +51,12 @@ namespace FastSearch
         /// </summary>
         public void LoadFileContent()
         {
-            try
+            // Runs after Load returns, so the form appears first and the file is read on the
+            // UI thread afterwards. A file that cannot be read is caught inside the delegate,
+            // where it throws.
+            editor.BeginInvoke(new MethodInvoker(()=>
             {
-                // Runs after Load returns, so the form appears first and the file is read on the
-                // UI thread afterwards.
-                editor.BeginInvoke(new MethodInvoker(()=>
+                try
                 {
                     editor.Visible = false;
                     FileStream fs = new FileStream(file.FullName, FileMode.Open, FileAccess.Read);
@@ -69,11 +70,13 @@ namespace FastSearch
                     {
                         txtBuilder.AppendLine(str);
                     }
+                    // 关闭文件，不再占用
+                    reader.Close();
                     editor.AppendText(txtBuilder.ToString());
                     editor.Visible = true;
                     this.ShowFindWord(word);
-                }));
-            }catch{}
+                }catch{}
+            }));
             
         }
         /// <summary>
@@ -90,6 +93,9 @@ namespace FastSearch
                     //清空索引数据
                     indexList.Clear();
                     currIndex = 0;
+                    // 上一个/下一个按现在高亮的词的长度选中；查找按钮随之比较
+                    this.word = key;
+                    this.btn_find.Enabled = tb_word.Text != key;
                     // This IndexOf overload compares with the current culture, not ordinally.
                     int index = content.IndexOf(key);
                     int firstIndex = index;
@@ -105,24 +111,30 @@ namespace FastSearch
                         // hits are skipped. For example, "aa" in "aaa" is found only at 0.
                         index = content.IndexOf(key,index+key.Length);
                     }
-                    if (defIndex == -1)
+                    // 鼠标选中的那一处（defIndex）为当前处，否则是第一处
+                    currIndex = Math.Max(0, indexList.IndexOf(defIndex));
+                    // 没有找到时不动选区
+                    if (firstIndex != -1)
                     {
-                        int line = editor.GetLineFromCharIndex(firstIndex);
-                        if (line > 10)
+                        if (defIndex == -1)
                         {
-                            line = line - 10;
-                            index = editor.GetFirstCharIndexFromLine(line);
-                            editor.SelectionStart = index;
-                            editor.SelectionLength = 0;
-                            editor.ScrollToCaret();
+                            int line = editor.GetLineFromCharIndex(firstIndex);
+                            if (line > 10)
+                            {
+                                line = line - 10;
+                                index = editor.GetFirstCharIndexFromLine(line);
+                                editor.SelectionStart = index;
+                                editor.SelectionLength = 0;
+                                editor.ScrollToCaret();
+                            }
                         }
+                        editor.SelectionStart = (defIndex == -1 ? firstIndex : defIndex);
+                        editor.SelectionLength = key.Length;
                     }
-                    editor.SelectionStart = (defIndex == -1 ? firstIndex : defIndex);
-                    editor.SelectionLength = key.Length;
-                    // currIndex was reset to 0 above, so there is no previous hit. Next becomes
-                    // useful only with two or more hits.
-                    this.btn_prev.Enabled = false;
-                    this.btn_next.Enabled = indexList.Count > 1;
+                    // Previous and Next are on only when there is a hit before or after the
+                    // current one.
+                    this.btn_prev.Enabled = currIndex > 0;
+                    this.btn_next.Enabled = currIndex < indexList.Count - 1;
                 }
             }
         }

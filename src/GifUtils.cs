@@ -24,11 +24,12 @@ namespace FastSearch
 
                     // 创建一个包含PropertyItem属性的字节数组
                     int PropertyTagFrameDelay = 0x5100;
-                    PropertyItem item = gif.GetPropertyItem(PropertyTagFrameDelay);
-                    byte[] arr = item.Value;           //包含延迟值的字节数组  
+                    // 静止图像可能没有延迟属性（也可能没有时间维度）：只有一帧，延迟按 0 计
+                    bool still = Array.IndexOf(gif.PropertyIdList, PropertyTagFrameDelay) == -1;
+                    byte[] arr = still ? new byte[4] : gif.GetPropertyItem(PropertyTagFrameDelay).Value;           //包含延迟值的字节数组  
                     // 帧动画
                     FrameDimension fd = new FrameDimension(gif.FrameDimensionsList[0]);
-                    int count = gif.GetFrameCount(FrameDimension.Time);
+                    int count = gif.GetFrameCount(fd);
                     int[] Ts = new int[count + 1];
                     // 把每一帧的延迟值存储在整数数组中
                     // GDI+ on Windows gives every frame's delay in one item, 4 bytes each, so frame i
@@ -44,15 +45,16 @@ namespace FastSearch
                         Ts[i] = BitConverter.ToInt32(arr, perFrame ? 0 : i * 4);
                     }
                     // This loop runs on the UI thread, because BeginInvoke marshals it there. Only
-                    // the DoEvents call lets a handler set GIF_RUN to false and end it.
-                    while (GIF_RUN)
+                    // the DoEvents call lets a handler set GIF_RUN to false and end it; it also
+                    // ends once the panel is disposed.
+                    while (GIF_RUN && !panel.IsDisposed)
                     {
                         // Any exception while drawing is swallowed, and the loop starts over from
                         // frame 0.
                         try
                         {
-                            // Sleep time is the stored delay times 5 ms. For example, a value of
-                            // 10 gives 50 ms.
+                            // The stored delay is in hundredths of a second. For example, a value
+                            // of 10 gives 100 ms.
                             for (int i = 0; i <= gif.GetFrameCount(fd) - 1; i++)
                             {
                                 // 选择活跃帧
@@ -62,7 +64,7 @@ namespace FastSearch
                                 // 允许系统处理其它事件
                                 Application.DoEvents();
                                 // 延时
-                                Thread.Sleep(Ts[i] * 5);
+                                Thread.Sleep(Ts[i] * 10);
                             }
                         }
                         catch
@@ -70,6 +72,7 @@ namespace FastSearch
 
                         }
                     }
+                    graphics.Dispose();
                 }));
             }));
         }

@@ -66,13 +66,27 @@ namespace FastSearch.Tests
             File.WriteAllText(path, "first\r\nsecond\nlast");
             using (FileContentViewForm form = new FileContentViewForm(new FileInfo(path), "second"))
             {
-                form.Show();
                 RichTextBox editor = Get<RichTextBox>(form, "editor");
+                // 编辑框显示时文件已读完，应已关闭、可以再写
+                IOException locked = null;
+                editor.VisibleChanged += (s, e) =>
+                {
+                    try
+                    {
+                        File.WriteAllText(path, "");
+                    }
+                    catch (IOException ex)
+                    {
+                        locked = ex;
+                    }
+                };
+                form.Show();
                 Pump(() => editor.Visible);
                 Assert.Equal(new FileInfo(path).FullName, form.Text);
                 Assert.Equal("second", Get<TextBox>(form, "tb_word").Text);
                 Assert.True(editor.Visible);
                 Assert.Equal("first\nsecond\nlast\n", editor.Text);
+                Assert.Null(locked);
             }
         }
 
@@ -155,13 +169,17 @@ namespace FastSearch.Tests
                 box.Text = "";
                 find.PerformClick();
                 Assert.True(Lit(editor, 0, 3));
+                // 找不到的词：不抛错，高亮清除
+                box.Text = "six";
+                find.PerformClick();
+                Assert.True(Black(editor, 0, 3));
             }
         }
 
         [Fact]
         public void HighlightsMouseSelectionAfterDelay()
         {
-            using (FileContentViewForm form = Open("ab cd ab cd\n", "ab"))
+            using (FileContentViewForm form = Open("ab cd ab cd\n", "a"))
             {
                 RichTextBox editor = Get<RichTextBox>(form, "editor");
                 editor.Select(3, 2);
@@ -176,6 +194,10 @@ namespace FastSearch.Tests
                 Assert.True(Black(editor, 0, 2));
                 Assert.True(Lit(editor, 3, 2));
                 Assert.True(Lit(editor, 9, 2));
+                // 上一个从选中的那一处走，按选中的词的长度
+                Get<Button>(form, "btn_prev").PerformClick();
+                Assert.Equal(3, editor.SelectionStart);
+                Assert.Equal(2, editor.SelectionLength);
             }
         }
 
