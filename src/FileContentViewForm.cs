@@ -92,7 +92,6 @@ namespace FastSearch
                 {
                     //清空索引数据
                     indexList.Clear();
-                    currIndex = 0;
                     // 上一个/下一个按现在高亮的词的长度选中；查找按钮随之比较
                     this.word = key;
                     this.btn_find.Enabled = tb_word.Text != key;
